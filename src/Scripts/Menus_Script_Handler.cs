@@ -160,7 +160,7 @@ public class Menus_Script_Handler : MonoBehaviour
     {
         playerPrefUnlockValue = PlayerPrefs.GetInt("unlockLevel", 1);
 
-        for (int i = 0; i < (playerPrefUnlockValue); i++)
+        for (int i = 0; i < (playerPrefUnlockValue) && i < level.Length; i++)
         {
             level[i].transform.GetChild(0).gameObject.SetActive(false);
             level[i].transform.GetComponent<Button>().interactable = true;
