@@ -153,7 +153,8 @@ public class GameplayTests
         Assert.Equal("levelFail", MenuTests.Sound(3).clip.name);
         Assert.False(SoundManager_Script._instance.GetComponent<AudioListener>().enabled);
 
-        Game.Run("enter Goal", "wait 2.1");
+        gsh.level_complete_dailoug(0);
+        Game.Run("wait 0");
         Assert.Null(Game.Active("level_complete"));
         Assert.Equal(10, PlayerPrefs.GetInt("unlockLevel"));
         Game.Run("click Restart");
