@@ -100,7 +100,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public bool CompareTag(string tag) => gameObject.CompareTag(tag);
     }
@@ -310,9 +309,8 @@ namespace UnityEngine
     {
         internal static double now;
         public static float timeScale = 1;
-        public static float time => (float)now;
         public static float deltaTime { get; internal set; }
-        public static int frameCount { get; internal set; }
+        internal static int frameCount;
     }
 
     public enum KeyCode { None, Escape }
