@@ -52,6 +52,7 @@ public class TriggerTests
         Game.Run("wait 1.1");
         Assert.True(kit.Ok.activeSelf);
         Assert.False(kit.StainObjects[1].activeSelf || kit.Failed.activeSelf);
+        Assert.False(kit.FirstAidKitButtons.GetComponent<Button>().interactable);
 
         kit.OK();
         Assert.True(kit.NextTask.activeSelf && kit.MiniConversation.activeSelf);

@@ -154,6 +154,7 @@ public class FirstAidKitScript : MonoBehaviour {
 			StainObjects [1].SetActive (false);
 			FirstAidKitButtons.GetComponent<Button> ().interactable = false;
 			Ok.SetActive (true);
+			yield break;
 
 		}
 
