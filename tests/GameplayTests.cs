@@ -79,6 +79,8 @@ public class GameplayTests
         Assert.Null(Game.Active("pause_dailoug"));
         Assert.Equal(1, Time.timeScale);
         Assert.True(MenuTests.Sound(0).isPlaying);
+        Game.Run("back", "click Resume", "wait 1");
+        Assert.Equal(1, Time.timeScale);
 
         var gsh = Gameplay_Script_Handler.gsh;
         Game.Run("back", "click Restart");

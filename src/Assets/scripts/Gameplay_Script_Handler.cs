@@ -260,6 +260,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
     IEnumerator delayedTimeScaler_Pause()
     {
         yield return new WaitForSeconds(0.5f);
+        if (!pause_dailoug.activeSelf) yield break;
         ad.ad_instance.showDefaultAd();
 
         Time.timeScale = 0.0001f;
