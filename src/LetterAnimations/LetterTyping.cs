@@ -7,9 +7,9 @@ public class LetterTyping : MonoBehaviour {
 
 	public Text MyText;
 	
-	public void startPrinting(int temp)
+	public void startPrinting(int coins)
 	{
-		StartCoroutine (StartTextAnimation (temp));
+		StartCoroutine (StartTextAnimation (coins));
 	}
 
 	IEnumerator StartTextAnimation(int loopLength){

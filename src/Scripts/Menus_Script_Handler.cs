@@ -101,17 +101,17 @@ public class Menus_Script_Handler : MonoBehaviour
     }
 
 
-    public void aboutUsDialoug(bool temp)
+    public void aboutUsDialoug(bool show)
     {
         if (SoundManager_Script._instance != null)
         {
             SoundManager_Script._instance.buttonClickSound();
         }
-        if (temp)
+        if (show)
         {
             aboutUs_Dialoug.SetActive(true);
         }
-        else if (!temp)
+        else if (!show)
         {
             aboutUs_Dialoug.SetActive(false);
         }

@@ -39,20 +39,20 @@ public class SoundManager_Script : MonoBehaviour
     }
 
     //this function to set if value changed from 1 page to another
-    public void set_AudioListinerVolume(float temp)
+    public void set_AudioListinerVolume(float volume)
     {
-        AudioListener.volume = temp;
-        volumeSilder.value = temp;
+        AudioListener.volume = volume;
+        volumeSilder.value = volume;
     }
-    public void set_AudioListinerMusic(float temp)
+    public void set_AudioListinerMusic(float volume)
     {
-        transform.GetChild(0).GetComponent<AudioSource>().volume = temp;
-        musicSilder.value = temp;
+        transform.GetChild(0).GetComponent<AudioSource>().volume = volume;
+        musicSilder.value = volume;
     }
     //child 0 plays the persistent music
-    public void playMusic_Sound(AudioClip temp)
+    public void playMusic_Sound(AudioClip clip)
     {
-        transform.GetChild(0).GetComponent<AudioSource>().clip = temp;
+        transform.GetChild(0).GetComponent<AudioSource>().clip = clip;
         transform.GetChild(0).GetComponent<AudioSource>().Play();
     }
 
@@ -73,9 +73,9 @@ public class SoundManager_Script : MonoBehaviour
         transform.GetChild(2).GetComponent<AudioSource>().clip = buttonClick;
         transform.GetChild(2).GetComponent<AudioSource>().Play();
     }
-    public void levelFail_Or_CompleteSound(AudioClip temp)
+    public void levelFail_Or_CompleteSound(AudioClip clip)
     {
-        transform.GetChild(3).GetComponent<AudioSource>().clip = temp;
+        transform.GetChild(3).GetComponent<AudioSource>().clip = clip;
         transform.GetChild(3).GetComponent<AudioSource>().Play();
     }
     public void Stop_levelFail_Or_CompleteSound()//stop 3 idx as this is for Level complete and L fail

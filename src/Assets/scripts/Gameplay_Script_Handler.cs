@@ -210,17 +210,17 @@ public class Gameplay_Script_Handler : MonoBehaviour {
 
 
 
-    void objective_text(string temp, Text textfield)
+    void objective_text(string objective, Text textfield)
     {
         textfield.text = null;
-        StartCoroutine(StartTextAnimation(temp, textfield));
+        StartCoroutine(StartTextAnimation(objective, textfield));
     }
 
-    IEnumerator StartTextAnimation(string temp, Text textfield)
+    IEnumerator StartTextAnimation(string objective, Text textfield)
     {
-        for (int i = 0; i < temp.Length; i++)
+        for (int i = 0; i < objective.Length; i++)
         {
-            textfield.text += temp[i];
+            textfield.text += objective[i];
             yield return new WaitForSeconds(0.08f);
         }
 

@@ -7,13 +7,13 @@ public class LevelCompletehandler : MonoBehaviour
     {
         if (other.gameObject.tag == "Player")
         {
-            this.StartCoroutine(ShowpArticles());
+            this.StartCoroutine(delayedLevelComplete());
         }
     }
 
 
 
-    IEnumerator ShowpArticles()
+    IEnumerator delayedLevelComplete()
     {
         this.gameObject.GetComponent<MeshRenderer>().enabled = false;
         yield return new WaitForSeconds(1.0f);
