@@ -68,7 +68,7 @@ public class FirstAidKitScript : MonoBehaviour {
 			FirstAidKitButtons.GetComponent<Button> ().interactable = false;
 			moveButtonsBack ();
 			treatmentObjects [0].SetActive(true);
-			LeanTween.move (treatmentObjects [0].gameObject, treatmentPoitions [0].transform.position, 1f);
+			LeanTween.move (treatmentObjects [0], treatmentPoitions [0].transform.position, 1f);
 			LeanTween.scale (treatmentObjects [0], new Vector3 (0f, 0f, 0f), 1f);
 
 			StartCoroutine (OnComplete (0));
@@ -78,7 +78,7 @@ public class FirstAidKitScript : MonoBehaviour {
 			FirstAidKitButtons.GetComponent<Button> ().interactable = false;
 			moveButtonsBack ();
 			treatmentObjects [1].SetActive(true);
-			LeanTween.move (treatmentObjects [1].gameObject, treatmentPoitions [1].transform.position, 1f);
+			LeanTween.move (treatmentObjects [1], treatmentPoitions [1].transform.position, 1f);
 			LeanTween.scale (treatmentObjects [1], new Vector3 (0f, 0f, 0f), 1f);
 
 			StartCoroutine (OnComplete (1));
@@ -89,7 +89,7 @@ public class FirstAidKitScript : MonoBehaviour {
 			FirstAidKitButtons.GetComponent<Button>().interactable = false;
 			moveButtonsBack ();
 			treatmentObjects [2].SetActive(true);
-			LeanTween.move (treatmentObjects [2].gameObject, treatmentPoitions [2].transform.position, 1f);
+			LeanTween.move (treatmentObjects [2], treatmentPoitions [2].transform.position, 1f);
 			LeanTween.scale (treatmentObjects [2], new Vector3 (0f, 0f, 0f), 1f);
 
 			StartCoroutine (OnComplete (2));

@@ -16,13 +16,13 @@ public class LetterTyping : MonoBehaviour {
 
 		yield return new WaitForSeconds (0.005f);
 
-		MyText.gameObject.transform.localScale = new Vector3 (1.4f, 1.4f, 1.4f);
+		MyText.transform.localScale = new Vector3 (1.4f, 1.4f, 1.4f);
 
 		for (int i = 0; i <= loopLength; i+=10) {
 			MyText.text = "+" + i.ToString () + " Coins ";
 			yield return new WaitForSeconds (0.0008f);
 		}
-		MyText.gameObject.transform.localScale = new Vector3 (1f, 1f, 1f);
+		MyText.transform.localScale = new Vector3 (1f, 1f, 1f);
 		Time.timeScale = 0.0000001f;
 	}
 }

@@ -60,7 +60,7 @@ public class Mini_Conversation_Script : MonoBehaviour {
 			characters_sleeping.SetActive (false);
 			characters_sitting.SetActive (true);
 		}
-		this.gameObject.SetActive (false);
+		gameObject.SetActive (false);
 	}
 
 }

@@ -163,7 +163,7 @@ public class Menus_Script_Handler : MonoBehaviour
         for (int i = 0; i < (playerPrefUnlockValue) && i < level.Length; i++)
         {
             level[i].transform.GetChild(0).gameObject.SetActive(false);
-            level[i].transform.GetComponent<Button>().interactable = true;
+            level[i].GetComponent<Button>().interactable = true;
         }
         //enable Reward ad button only when an ad is available
         if (ad.ad_instance.Advertisment_Available())

@@ -65,7 +65,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
         if (SoundManager_Script._instance != null)
         {
             SoundManager_Script._instance.playMusic_Sound(SoundManager_Script._instance.gpSound);
-            SoundManager_Script._instance.gameObject.GetComponent<AudioListener>().enabled = true;
+            SoundManager_Script._instance.GetComponent<AudioListener>().enabled = true;
         }
 
         selectedLevel_Prefs = PlayerPrefs.GetInt("Selected_level", 1);
@@ -380,14 +380,14 @@ public class Gameplay_Script_Handler : MonoBehaviour {
                 level_complete.SetActive(true);
             }
             PlayerPrefs.SetInt("MyCoins", PlayerPrefs.GetInt("MyCoins", 0) + 2000);
-            if (level_complete.transform.GetChild(1).GetChild(0).gameObject.GetComponent<LetterTyping>())
+            if (level_complete.transform.GetChild(1).GetChild(0).GetComponent<LetterTyping>())
             {
-                level_complete.transform.GetChild(1).GetChild(0).gameObject.GetComponent<LetterTyping>().startPrinting(2000);
+                level_complete.transform.GetChild(1).GetChild(0).GetComponent<LetterTyping>().startPrinting(2000);
             }
 
             if (SoundManager_Script._instance != null)
             {
-                SoundManager_Script._instance.gameObject.GetComponent<AudioListener>().enabled = false;
+                SoundManager_Script._instance.GetComponent<AudioListener>().enabled = false;
             }
             totalLevels[selectedLevel_Prefs].SetActive(false);
             StartCoroutine(delayedTimeScaler_CompleteFail());

@@ -7,7 +7,7 @@ public class LevelCompletehandler : MonoBehaviour
     {
         if (other.gameObject.tag == "Player")
         {
-            this.StartCoroutine(delayedLevelComplete());
+            StartCoroutine(delayedLevelComplete());
         }
     }
 
@@ -15,7 +15,7 @@ public class LevelCompletehandler : MonoBehaviour
 
     IEnumerator delayedLevelComplete()
     {
-        this.gameObject.GetComponent<MeshRenderer>().enabled = false;
+        GetComponent<MeshRenderer>().enabled = false;
         yield return new WaitForSeconds(1.0f);
         Gameplay_Script_Handler.gsh.gp_2.SetActive(false);
         Gameplay_Script_Handler.gsh.level_complete_dailoug(1.0f);

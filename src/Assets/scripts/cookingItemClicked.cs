@@ -15,9 +15,9 @@ public class cookingItemClicked : MonoBehaviour {
 		if (Item == "Bread")
 		 {
 		 	FoodItem2.SetActive (true);
-			FoodItem2.transform.GetComponent<Button>().interactable = false;
+			FoodItem2.GetComponent<Button>().interactable = false;
 		 }
-				LeanTween.move (FoodItem1, plate.transform, 1.0f);
+				LeanTween.move (FoodItem1, plate, 1.0f);
 		 LeanTween.scale (FoodItem1,new Vector3(0,0,0),1f);
 		 StartCoroutine( OnComplete ());
 	}
@@ -25,7 +25,7 @@ public class cookingItemClicked : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1f);
 		 ServingItem.SetActive (true);
-		NextItem.GetComponent<Button>().interactable = true;
+		NextItem.interactable = true;
 		 Destroy(this);
 	}
 }
