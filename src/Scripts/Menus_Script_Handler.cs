@@ -84,7 +84,6 @@ public class Menus_Script_Handler : MonoBehaviour
         {
             ad.ad_instance.showDefaultAd();
         }
-        SoundManager_Script._instance.playMusic_Sound(SoundManager_Script._instance.mmSound);
     }
     IEnumerator loadScreenDisplay()
     {

@@ -407,10 +407,6 @@ public class Gameplay_Script_Handler : MonoBehaviour {
         if (SoundManager_Script._instance != null)
         {
             SoundManager_Script._instance.buttonClickSound();
-        }
-        if (SoundManager_Script._instance != null)
-        {
-            SoundManager_Script._instance.buttonClickSound();
             SoundManager_Script._instance.Stop_levelFail_Or_CompleteSound();
         }
         if (selectedLevel_Prefs + 1 < totalLevels.Length)
