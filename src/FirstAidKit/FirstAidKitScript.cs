@@ -69,7 +69,7 @@ public class FirstAidKitScript : MonoBehaviour {
 			moveButtonsBack ();
 			treatmentObjects [0].SetActive(true);
 			LeanTween.move (treatmentObjects [0], treatmentPoitions [0].transform.position, 1f);
-			LeanTween.scale (treatmentObjects [0], new Vector3 (0f, 0f, 0f), 1f);
+			LeanTween.scale (treatmentObjects [0], Vector3.zero, 1f);
 
 			StartCoroutine (OnComplete (0));
 		} else if(item=="Antiseptic" && Cotton==true && Antiseptic==false && Bandage==false){
@@ -79,7 +79,7 @@ public class FirstAidKitScript : MonoBehaviour {
 			moveButtonsBack ();
 			treatmentObjects [1].SetActive(true);
 			LeanTween.move (treatmentObjects [1], treatmentPoitions [1].transform.position, 1f);
-			LeanTween.scale (treatmentObjects [1], new Vector3 (0f, 0f, 0f), 1f);
+			LeanTween.scale (treatmentObjects [1], Vector3.zero, 1f);
 
 			StartCoroutine (OnComplete (1));
 
@@ -90,7 +90,7 @@ public class FirstAidKitScript : MonoBehaviour {
 			moveButtonsBack ();
 			treatmentObjects [2].SetActive(true);
 			LeanTween.move (treatmentObjects [2], treatmentPoitions [2].transform.position, 1f);
-			LeanTween.scale (treatmentObjects [2], new Vector3 (0f, 0f, 0f), 1f);
+			LeanTween.scale (treatmentObjects [2], Vector3.zero, 1f);
 
 			StartCoroutine (OnComplete (2));
 		}

@@ -22,7 +22,7 @@ public class LetterTyping : MonoBehaviour {
 			MyText.text = "+" + i.ToString () + " Coins ";
 			yield return new WaitForSeconds (0.0008f);
 		}
-		MyText.transform.localScale = new Vector3 (1f, 1f, 1f);
+		MyText.transform.localScale = Vector3.one;
 		Time.timeScale = 0.0000001f;
 	}
 }

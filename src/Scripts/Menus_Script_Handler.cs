@@ -62,7 +62,7 @@ public class Menus_Script_Handler : MonoBehaviour
 
         level = new GameObject[levelParent.transform.childCount];
 
-        for (int i = 0; i < (levelParent.transform.childCount); i++)
+        for (int i = 0; i < levelParent.transform.childCount; i++)
         {
             level[i] = levelParent.transform.GetChild(i).gameObject;
         }
@@ -159,7 +159,7 @@ public class Menus_Script_Handler : MonoBehaviour
     {
         playerPrefUnlockValue = PlayerPrefs.GetInt("unlockLevel", 1);
 
-        for (int i = 0; i < (playerPrefUnlockValue) && i < level.Length; i++)
+        for (int i = 0; i < playerPrefUnlockValue && i < level.Length; i++)
         {
             level[i].transform.GetChild(0).gameObject.SetActive(false);
             level[i].GetComponent<Button>().interactable = true;
@@ -178,7 +178,7 @@ public class Menus_Script_Handler : MonoBehaviour
     public void PlayLevel(int levelNumber)
     {
 
-        if (!level[(levelNumber - 1)].transform.GetChild(0).gameObject.activeSelf)
+        if (!level[levelNumber - 1].transform.GetChild(0).gameObject.activeSelf)
         {
             if (SoundManager_Script._instance != null)
             {

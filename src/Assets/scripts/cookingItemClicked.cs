@@ -18,7 +18,7 @@ public class cookingItemClicked : MonoBehaviour {
 			FoodItem2.GetComponent<Button>().interactable = false;
 		 }
 				LeanTween.move (FoodItem1, plate, 1.0f);
-		 LeanTween.scale (FoodItem1,new Vector3(0,0,0),1f);
+		 LeanTween.scale (FoodItem1,Vector3.zero,1f);
 		 StartCoroutine( OnComplete ());
 	}
 	IEnumerator OnComplete()
